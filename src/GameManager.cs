@@ -64,11 +64,16 @@ public class GameManager : MonoBehaviour
 			Unlock_Resume.SetActive(false);
 			Resume_Text.SetActive(true);
 		}
+		else
+		{
+			StartCoroutine("ClosePrefailPopUpAutomatic");
+		}
 	}
 
 	public void PreLevelFailUIOFF()
 	{
 		Debug.Log("prelevefailui off");
+		StopCountCoroutine();
 		mg_preLevelFailUI.SetActive(false);
 	}
 	
@@ -78,9 +83,8 @@ public class GameManager : MonoBehaviour
         StartCoroutine("ImageFadeOne");
         StartCoroutine("AutoCamDeactivate");
        
-        // Help only appears when the pref is already 1, so it must be set elsewhere beforehand for
-        // the help to ever show.
-        if (PlayerPrefs.GetInt(StaticVariables.sv_helpShow) == 1)
+        // Help only appears while the pref is unset, so the first level played shows it.
+        if (PlayerPrefs.GetInt(StaticVariables.sv_helpShow) == 0)
         {
             PlayerPrefs.SetInt(StaticVariables.sv_helpShow, 1);
             StartCoroutine("fadeInHelpImage");
@@ -279,8 +283,7 @@ public class GameManager : MonoBehaviour
 			// s is 50%, which gives 2 stars.
 			if ((int)((mf_remainingTime / mf_timeSetInitial) * 100) <= 10)
 			{
-				// The UI is passed 4 here while only 1 star is stored.
-				UIHandler.staticscript.LevelCompleteUI(4);
+				UIHandler.staticscript.LevelCompleteUI(1);
 				StarCheck(1);
 			}
 			else if ((int)((mf_remainingTime / mf_timeSetInitial) * 100) > 10 && (int)((mf_remainingTime / mf_timeSetInitial) * 100) <= 60)
@@ -385,6 +388,7 @@ public class GameManager : MonoBehaviour
 	public void LevelFail()
 	{
 		Debug.LogError("Show level fail");
+		StopCountCoroutine();
 
 		SoundManager.staticscript.StopIngameSound();
 		StaticVariables.enum_GameState = e_GameState.LevelFail;

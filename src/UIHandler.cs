@@ -77,6 +77,7 @@ public class UIHandler : MonoBehaviour
 		// time.
 		PlayerPrefs.SetInt(StaticVariables.sv_iprefMoneyEarned,PlayerPrefs.GetInt(StaticVariables.sv_iprefMoneyEarned)+_cashValue);
 		CashTextTween(_cashValue);
+		StartCoroutine(LevelWinDelay(_starValue,0.5f));
 	}
 	
 	public void LevelFailUI()
@@ -84,6 +85,7 @@ public class UIHandler : MonoBehaviour
 		GameManager.staticscript.mg_preLevelFailUI.SetActive(false);
 		mg_levelFailUI.SetActive(true);
 		CameraTouchMovementControl.Instance.LevelFailRoateCam = true;
+		StartCoroutine(LevelFailDelay(0.5f));
 	}
 	
 	public void PauseUI()

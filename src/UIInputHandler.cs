@@ -288,6 +288,7 @@ public class UIInputHandler : MonoBehaviour
 
 	void MakePauseTimescale()
 	{
+		Time.timeScale = 0;
 	}
 	void Resumee()
 	{
