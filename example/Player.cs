@@ -1,0 +1,85 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Does Unity's part: starts the game at the menu, and turns each typed line into a player's touch
+/// or a game event, then runs its frames.
+/// </summary>
+public static class Player
+{
+	/// <summary>A fresh start: clean engine, empty prefs, the menu loaded and its first second run.</summary>
+	public static void Start()
+	{
+		Host.Reset(typeof(GameManager).Assembly);
+		Host.sceneNames.AddRange(Scenes.names);
+		Host.build = Scenes.Build;
+		Host.Load("MenuScene");
+		Host.Run(1);
+	}
+
+	/// <summary>Carries out one line, runs a second of frames (or the seconds waited) and returns the status.</summary>
+	public static string Do(string line)
+	{
+		var words = line.Trim().Split(' ');
+		float seconds = 1;
+		switch (words[0])
+		{
+			case "ok": Scenes.tutorial.TutorialStart(); break;
+			case "continue": Scenes.failPanel.ContinueButtonClicked(); break;
+			case "close": Scenes.failPanel.CloseButtonClicked(); break;
+			case "gear":
+				GameObject.Find(words[1]).GetComponent<Toggle>().isOn = true;
+				GearTogglesUI.Instance.GetActiveToggle(Scenes.gears);
+				break;
+			case "park": Host.Trigger(Car(), Host.objects.First(g => g.activeInHierarchy && g.tag == "Parking")); break;
+			case "savepoint": Host.Trigger(Car(), Scenes.savePoint); break;
+			case "crash": Host.Trigger(Scenes.aiCar, Car()); break;
+			case "swipe": seconds = Swipe(words[1] == "left" ? -300 : 300); break;
+			case "wait": seconds = float.Parse(words[1]); break;
+			default: UnityEngine.Object.FindObjectOfType<UIInputHandler>().InputRecieved(words[0]); break;
+		}
+		Host.Run(seconds);
+		return Status();
+	}
+
+	static GameObject Car()
+	{
+		return PlayerManager.staticscript.gameObject;
+	}
+
+	// A drag across the screen, a frame at a time; what is left of the second runs after.
+	static float Swipe(float distance)
+	{
+		for (int i = 0; i <= 10; i++)
+		{
+			Input.Feed(i == 0, i < 10, i == 10, 500 + distance * i / 10);
+			Host.Frame();
+		}
+		Input.Feed(false, false, false, 0);
+		return 1 - 11 * Host.frameTime;
+	}
+
+	public static string Status()
+	{
+		string s = Host.scene + " | game " + StaticVariables.enum_GameState + " | menu " + StaticVariables.enum_MenuState
+			+ " | cash " + PlayerPrefs.GetInt(StaticVariables.sv_iprefMoneyEarned) + " | levels " + PlayerPrefs.GetInt(StaticVariables.sv_iprefLevels);
+		if (SwipeControl.mee) s += " | level shown " + (SwipeControl.mee.currentValue + 1);
+		if (GameManager.staticscript) s += " | level " + StaticVariables.sv_ilevelSelected + " | timer " + GameManager.staticscript.mtext_timer.text;
+		return s;
+	}
+
+	static void Main()
+	{
+		Start();
+		Console.WriteLine(Status());
+		string line;
+		while ((line = Console.ReadLine()) != null)
+		{
+			if (line.Trim() == "") continue;
+			Console.WriteLine("> " + line);
+			Console.WriteLine(Player.Do(line));
+		}
+	}
+}
