@@ -23,7 +23,21 @@ public static class Player
 	public static string Do(string line)
 	{
 		var words = line.Trim().Split(' ');
-		float seconds = 1;
+		try
+		{
+			Touch(words);
+		}
+		catch (Exception e)
+		{
+			// As Unity does, an exception in a script is logged and the frames go on.
+			Debug.LogError(e.Message);
+		}
+		Host.Run(words[0] == "wait" ? float.Parse(words[1]) : words[0] == "swipe" ? 1 - 11 * Host.frameTime : 1);
+		return Status();
+	}
+
+	static void Touch(string[] words)
+	{
 		switch (words[0])
 		{
 			case "ok": Scenes.tutorial.TutorialStart(); break;
@@ -36,12 +50,10 @@ public static class Player
 			case "park": Host.Trigger(Car(), Host.objects.First(g => g.activeInHierarchy && g.tag == "Parking")); break;
 			case "savepoint": Host.Trigger(Car(), Scenes.savePoint); break;
 			case "crash": Host.Trigger(Scenes.aiCar, Car()); break;
-			case "swipe": seconds = Swipe(words[1] == "left" ? -300 : 300); break;
-			case "wait": seconds = float.Parse(words[1]); break;
+			case "swipe": Swipe(words[1] == "left" ? -300 : 300); break;
+			case "wait": break;
 			default: UnityEngine.Object.FindObjectOfType<UIInputHandler>().InputRecieved(words[0]); break;
 		}
-		Host.Run(seconds);
-		return Status();
 	}
 
 	static GameObject Car()
@@ -50,7 +62,7 @@ public static class Player
 	}
 
 	// A drag across the screen, a frame at a time; what is left of the second runs after.
-	static float Swipe(float distance)
+	static void Swipe(float distance)
 	{
 		for (int i = 0; i <= 10; i++)
 		{
@@ -58,7 +70,6 @@ public static class Player
 			Host.Frame();
 		}
 		Input.Feed(false, false, false, 0);
-		return 1 - 11 * Host.frameTime;
 	}
 
 	public static string Status()
