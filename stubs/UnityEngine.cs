@@ -180,15 +180,23 @@ namespace UnityEngine
 			public bool stopped;
 		}
 
-		/// <summary>A clean engine: no scene, time at zero, empty prefs, and every static field of the
-		/// given assemblies (and this one) set anew by its initialiser.</summary>
+		static readonly Dictionary<FieldInfo, object> initial = new Dictionary<FieldInfo, object>();
+
+		/// <summary>A clean engine and fresh statics: every static field of the given assemblies and of
+		/// this one gets back the value it had at the first reset (a copy of an array; a new empty
+		/// collection, as each starts empty).</summary>
 		public static void Reset(params Assembly[] assemblies)
 		{
-			foreach (var t in assemblies.Append(typeof(Host).Assembly).SelectMany(a => a.GetTypes()))
-				if (!t.ContainsGenericParameters && t.TypeInitializer != null) t.TypeInitializer.Invoke(null, null);
-			building = false;
-			frameCount = 0;
-			scene = requested = null;
+			if (initial.Count == 0)
+				foreach (var f in assemblies.Append(typeof(Host).Assembly).SelectMany(a => a.GetTypes()).Where(t => !t.ContainsGenericParameters)
+					.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					.Where(f => !f.IsLiteral && !f.IsInitOnly))
+					initial[f] = f.GetValue(null);
+			foreach (var f in initial.Keys)
+			{
+				object v = initial[f];
+				f.SetValue(null, v is Array ? ((Array)v).Clone() : v is IEnumerable && !(v is string) ? Activator.CreateInstance(v.GetType()) : v);
+			}
 		}
 
 		public static void Load(string name)
