@@ -111,8 +111,13 @@ public class JobTests
 	{
 		Do("Play");
 		var text = UnityEngine.Object.FindObjectOfType<TextMesh>();
-		var seen = Enumerable.Range(0, 50).Select(i => { Host.Frame(); return text.text; }).Distinct().ToList();
-		Assert.Equal(new[] { "Loading.", "Loading..", "Loading..." }, seen);
+		var seen = new List<string> { text.text };
+		while (Host.scene == "LoadScene")
+		{
+			Host.Frame();
+			if (text.text != seen.Last()) seen.Add(text.text);
+		}
+		Assert.Equal(new[] { "Loading.", "Loading..", "Loading...", "Loading." }, seen);
 		Assert.NotEqual(0, text.transform.rotation.eulerAngles.z);
 	}
 
