@@ -32,7 +32,7 @@ public static class Player
 			// As Unity does, an exception in a script is logged and the frames go on.
 			Debug.LogError(e.Message);
 		}
-		Host.Run(words[0] == "wait" ? float.Parse(words[1]) : words[0] == "swipe" ? 1 - 11 * Host.frameTime : 1);
+		Host.Run(words[0] == "wait" ? float.Parse(words[1], System.Globalization.CultureInfo.InvariantCulture) : words[0] == "swipe" ? 1 - 11 * Host.frameTime : 1);
 		return Status();
 	}
 
