@@ -32,7 +32,7 @@ public static class Player
 			// As Unity does, an exception in a script is logged and the frames go on.
 			Debug.LogError(e.Message);
 		}
-		Host.Run(words[0] == "wait" ? float.Parse(words[1], System.Globalization.CultureInfo.InvariantCulture) : words[0] == "swipe" ? 1 - 11 * Host.frameTime : 1);
+		Host.Run(words[0] == "wait" ? float.Parse(words[1], System.Globalization.CultureInfo.InvariantCulture) : 1);
 		return Status();
 	}
 
@@ -61,7 +61,7 @@ public static class Player
 		return PlayerManager.staticscript.gameObject;
 	}
 
-	// A drag across the screen, a frame at a time; what is left of the second runs after.
+	// A drag across the screen over eleven frames, before the line's second runs.
 	static void Swipe(float distance)
 	{
 		for (int i = 0; i <= 10; i++)

@@ -245,11 +245,11 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>Sends OnTriggerEnter (or OnTriggerExit) to each object's scripts with the other's collider.</summary>
-		public static void Trigger(GameObject a, GameObject b, bool enter = true)
+		/// <summary>Sends OnTriggerEnter to each object's scripts with the other's collider.</summary>
+		public static void Trigger(GameObject a, GameObject b)
 		{
-			a.SendMessage(enter ? "OnTriggerEnter" : "OnTriggerExit", b.GetComponent<Collider>());
-			b.SendMessage(enter ? "OnTriggerEnter" : "OnTriggerExit", a.GetComponent<Collider>());
+			a.SendMessage("OnTriggerEnter", b.GetComponent<Collider>());
+			b.SendMessage("OnTriggerEnter", a.GetComponent<Collider>());
 		}
 
 		internal static void Enable(MonoBehaviour b)
@@ -331,7 +331,6 @@ namespace UnityEngine
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
-		public override string ToString() { return "(" + x + ", " + y + ", " + z + ")"; }
 	}
 
 	/// <summary>A rotation kept as its Euler angles.</summary>
