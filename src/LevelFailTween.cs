@@ -108,10 +108,9 @@ public class LevelFailTween : MonoBehaviour
 
                 {
                     Debug.Log("UnityAdsss=" + result.ToString());
-                    AddReward();
                     if (result.ToString() == "Finished")
                     {
-
+                        AddReward();
                     }
                 }
             }

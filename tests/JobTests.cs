@@ -329,6 +329,16 @@ public class JobTests
 	}
 
 	[Fact]
+	public void ASkippedVideoDoesNotContinue()
+	{
+		StartLevel(1);
+		Advertisement.result = ShowResult.Skipped;
+		Do("savepoint", "crash", "wait 1", "continue");
+		Assert.True(Obj("PreFailPopUp").activeSelf);
+		Assert.NotEqual(50, Car().transform.position.x);
+	}
+
+	[Fact]
 	public void ContinueWithoutASavePointReloadsTheLevel()
 	{
 		StartLevel(1);
