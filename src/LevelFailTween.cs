@@ -98,7 +98,6 @@ public class LevelFailTween : MonoBehaviour
     public void ContinueButtonClicked()
     {
         Debug.Log("continue button clicked");
-        GameObject _abc = GameObject.Find("Pivot");
         if (Advertisement.IsReady("rewardedVideo"))
         {
             Advertisement.Show("rewardedVideo", new ShowOptions
