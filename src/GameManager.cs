@@ -193,8 +193,7 @@ public class GameManager : MonoBehaviour
 	public void SetLevelData(GameObject _levelDataGameObject)
 	{
 		// sv_iselectedCar is 1-based; a value of 0 or above the array length throws here.
-		GameObject teamp = mg_playerCarArray[StaticVariables.sv_iselectedCar - 1];
-		UnityEngine.Object.FindObjectOfType<RCC_Camera>().SetPlayerCar(teamp);
+		UnityEngine.Object.FindObjectOfType<RCC_Camera>().SetPlayerCar(mg_playerCarArray[StaticVariables.sv_iselectedCar - 1]);
 
 		// Level Data assigned
 		mf_remainingTime = mf_playTime = 0.0f;
@@ -249,11 +248,7 @@ public class GameManager : MonoBehaviour
 		StaticVariables.enum_GameState = e_GameState.LevelComplete;
 		if (script_levelData.enum_missionType == e_MissionType.Crash)
 		{
-			// Minutes and seconds are computed here but not used; every Crash branch below gives 3
-			// stars whatever the play time.
-			float _min = Mathf.Floor(mf_playTime / 60);
-			float _sec = mf_playTime % 60;
-
+			// Every Crash branch below gives 3 stars whatever the play time.
 			// For rank and score based on play time
 			if(mf_playTime <= 45f)
 			{
