@@ -63,15 +63,15 @@ public class UIHandler : MonoBehaviour
 		// _cashValue.
 		if(_starValue==1)
 		{
-			_cashValue=(int)(500+125*StaticVariables.sv_ilevelSelected);
+			_cashValue=500+125*StaticVariables.sv_ilevelSelected;
 		}
 		else if(_starValue==2)
 		{
-			_cashValue=(int)(500+275*StaticVariables.sv_ilevelSelected);
+			_cashValue=500+275*StaticVariables.sv_ilevelSelected;
 		}
 		else if(_starValue==3)
 		{
-			_cashValue=(int)(500+425*StaticVariables.sv_ilevelSelected);
+			_cashValue=500+425*StaticVariables.sv_ilevelSelected;
 		}
 		// The cash is saved before the count-up, so ShowCashText shows the new total the whole
 		// time.
