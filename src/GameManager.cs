@@ -219,7 +219,7 @@ public class GameManager : MonoBehaviour
 		}
 		else if (script_levelData.enum_missionType == e_MissionType.Crash)
 		{
-			mtext_timer.gameObject.transform.parent.gameObject.SetActive(false);
+			mtext_timer.transform.parent.gameObject.SetActive(false);
 		}
 		else
 		{

@@ -65,7 +65,7 @@ public class TutorialHandler : MonoBehaviour
 				StaticVariables.enum_GameState=e_GameState.Tutorial;
 				mg_tutorialPage.SetActive(true);
 				mImg_finger1.gameObject.SetActive(true);
-				mg_tutorialAlpha.gameObject.SetActive(true);
+				mg_tutorialAlpha.SetActive(true);
 				break;
 
 			case 2:
@@ -74,7 +74,7 @@ public class TutorialHandler : MonoBehaviour
 				mtext_instructions.text="Tap and Hold the Accelerator to move ahead";
 				break;
 			case 3:
-				mImg_finger2.gameObject.transform.localPosition=new Vector3(370.8f,-342f,0);
+				mImg_finger2.transform.localPosition=new Vector3(370.8f,-342f,0);
 				mtext_instructions.text="Tap and Hold the Brake to Deccelerate Or Reverse";
 
 				break;
@@ -153,7 +153,7 @@ public class TutorialHandler : MonoBehaviour
 		mg_tutorialPage.SetActive(false);
 		PlayerPrefs.SetInt(StaticVariables.sv_ipreftutorial,1);
 
-		mg_tutorialAlpha.gameObject.SetActive(false);
+		mg_tutorialAlpha.SetActive(false);
 	}
 
 	public void RemoveTuts()

@@ -267,7 +267,7 @@ public class UIInputHandler : MonoBehaviour
 			break;
 
 		case "NewStore":
-			StoreObj.gameObject.SetActive(true);
+			StoreObj.SetActive(true);
 			break;
 			
 		case "Achievement":

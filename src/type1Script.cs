@@ -1,4 +1,3 @@
-using System.Net.Mime;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -24,7 +23,7 @@ public class type1Script : MonoBehaviour {
 
 	public void changeTexture()
 	{
-		gameObject.transform.gameObject.GetComponent<SpriteRenderer>().sprite=type1SpirteList[textureCount];
+		GetComponent<SpriteRenderer>().sprite=type1SpirteList[textureCount];
 		if(textureCount<3)
 		{
 			textureCount++;

@@ -52,7 +52,6 @@ namespace UnityEngine
 			Host.objects.Add(this);
 		}
 
-		public GameObject gameObject { get { return this; } }
 		public bool activeInHierarchy { get { return activeSelf && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 
 		public T AddComponent<T>() where T : Component, new()
