@@ -109,9 +109,9 @@ public class TutorialHandler : MonoBehaviour
 				break;
 
 			case 6:
-				// endtutorial runs 0.2 seconds later, after the OK button is hidden below. It then
+				// ShowTutorialCompleted runs 0.2 seconds later, after the OK button is hidden below. It then
 				// shows the button again with the completion text.
-				Invoke("endtutorial",0.2f);
+				Invoke("ShowTutorialCompleted",0.2f);
 				mImg_finger4.gameObject.SetActive(false);
 				mg_btnOk.SetActive(false);
 
@@ -142,7 +142,7 @@ public class TutorialHandler : MonoBehaviour
 		}
 	}
 
-	void endtutorial()
+	void ShowTutorialCompleted()
 	{
 		mg_btnOk.SetActive(true);
 		mtext_instructions.text="Congratulations . Tutorial Completed.";
