@@ -11,12 +11,12 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One test a job of shared/DESIGN.md (numbered as there), through the example's scenes and typed
-/// commands; then the rules those jobs rest on.
+/// One test for each thing the game does, through the example's scenes and typed commands; then the
+/// rules those rest on.
 /// </summary>
-public class JobTests
+public class GameTests
 {
-	public JobTests()
+	public GameTests()
 	{
 		Player.Start();
 	}
@@ -66,7 +66,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job01_MenuPanels()
+	public void MenuPanels()
 	{
 		Do("Settings");
 		Assert.True(Obj("SettingsPanel").activeSelf);
@@ -92,7 +92,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job02_ScenesThroughTheLoadingScene()
+	public void ScenesThroughTheLoadingScene()
 	{
 		Do("Play");
 		Assert.Equal("LoadScene", Host.scene);
@@ -107,7 +107,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job03_LoadingIndicator()
+	public void LoadingIndicator()
 	{
 		Do("Play");
 		var text = UnityEngine.Object.FindObjectOfType<TextMesh>();
@@ -122,7 +122,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job04_CarSelection()
+	public void CarSelection()
 	{
 		Do("Play", "wait 2", "NextCar");
 		Assert.Equal(2, CameraHandler.staticscript.CarSelected());
@@ -133,7 +133,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job05_BuyingACar()
+	public void BuyingACar()
 	{
 		PlayerPrefs.SetInt(StaticVariables.sv_iprefMoneyEarned, 6000);
 		Do("Play", "wait 2", "NextCar", "NextCar", "BuyCar");
@@ -147,7 +147,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job06_LevelSelection()
+	public void LevelSelection()
 	{
 		Do("Play", "wait 2", "CarSelect", "swipe left");
 		Assert.Equal(1, SwipeControl.mee.currentValue);
@@ -173,7 +173,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job07_LevelStart()
+	public void LevelStart()
 	{
 		Select(1, 24, 2);
 		var car = Obj("PlayerCar2");
@@ -202,7 +202,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job08_TutorialOnFirstPlay()
+	public void TutorialOnFirstPlay()
 	{
 		Do("Play", "wait 2", "CarSelect", "LevelSelect", "wait 2");
 		Assert.Equal(e_GameState.Tutorial, StaticVariables.enum_GameState);
@@ -215,7 +215,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job09_TimerCountsDownToAFail()
+	public void TimerCountsDownToAFail()
 	{
 		StartLevel(1);
 		Assert.Matches(@"^1:2\d$", GameManager.staticscript.mtext_timer.text);
@@ -224,7 +224,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job10_ParkingStageByStage()
+	public void ParkingStageByStage()
 	{
 		StartLevel(1);
 		Do("gear 1");
@@ -239,7 +239,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job11_GearTogglesHoldAndReleaseTheCar()
+	public void GearTogglesHoldAndReleaseTheCar()
 	{
 		StartLevel(1);
 		var controller = Car().GetComponent<RCC_CarControllerV3>();
@@ -253,7 +253,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job12_LevelComplete()
+	public void LevelComplete()
 	{
 		StartLevel(3, 3);
 		Do("park", "gear 1", "park", "gear 1", "park", "gear 1", "wait 4");
@@ -291,7 +291,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job13_CrashFailsByItself()
+	public void CrashFailsByItself()
 	{
 		StartLevel(1);
 		Do("crash");
@@ -318,7 +318,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job14_ContinueAtTheLastSavePoint()
+	public void ContinueAtTheLastSavePoint()
 	{
 		StartLevel(1);
 		Do("savepoint", "crash", "wait 1", "continue");
@@ -349,7 +349,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job15_LevelFail()
+	public void LevelFail()
 	{
 		StartLevel(1);
 		Do("crash", "wait 1", "close");
@@ -361,7 +361,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job16_PauseAndResume()
+	public void PauseAndResume()
 	{
 		StartLevel(1);
 		Do("Pause");
@@ -379,7 +379,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job17_RewardedVideo()
+	public void RewardedVideo()
 	{
 		Do("Video200");
 		Assert.Equal(1000, PlayerPrefs.GetInt(StaticVariables.sv_iprefMoneyEarned));
@@ -389,7 +389,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job18_PurchasesAnsweredUnpaidUnlockNothing()
+	public void PurchasesAnsweredUnpaidUnlockNothing()
 	{
 		string output = Output("NoAds", "UnlockAllLevels", "UnlockAllCars", "unlockalllevelscars");
 		Assert.Equal(4, output.Split("not bought").Length - 1);
@@ -398,7 +398,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job19_PlayGames()
+	public void PlayGames()
 	{
 		Assert.Contains("Achievements:", Output("Achievement"));
 		Assert.False(GameConfigs2015.ShowAchievementsOnSignIn);
@@ -414,7 +414,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job20_CollectedObjectsRecord()
+	public void CollectedObjectsRecord()
 	{
 		Assert.Equal(18, PlayerPrefsX.GetIntArray("objCollectedCount").Length);
 		PlayerPrefsX.SetIntArray("objCollectedCount", new[] { 5, 6 });
@@ -423,7 +423,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job21_HudHints()
+	public void HudHints()
 	{
 		StartLevel(1);
 		var sprite = Obj("HudIcon1").GetComponent<SpriteRenderer>();
@@ -444,7 +444,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job22_OtherButtons()
+	public void OtherButtons()
 	{
 		string output = Output("MoreGames", "RateUs", "Restore", "CarStore");
 		Assert.Contains("OpenURL market://search?q=pub:Example Game Studio", output);
